@@ -1,4 +1,4 @@
-// The host, in Unity's place: key=value sets a player pref, a field name clicks it.
+// The host, in Unity's place: builds the scene, then plays the player's clicks.
 using System;
 using System.Linq;
 using UnityEngine;
